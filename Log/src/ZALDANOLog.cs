@@ -13,11 +13,12 @@ namespace Log
         public static void WriteLog(Exception e)
         {
             string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log");
+            DateTime now = DateTime.Now;
             lock (fileLock)
             {
                 Directory.CreateDirectory(dir);
-                File.AppendAllText(Path.Combine(dir, DateTime.Now.ToString("yyyyMMdd") + ".log"),
-                    DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff") + " " + e + Environment.NewLine);
+                File.AppendAllText(Path.Combine(dir, now.ToString("yyyyMMdd") + ".log"),
+                    now.ToString("yyyy-MM-dd HH:mm:ss.fff") + " " + e + Environment.NewLine);
             }
         }
     }
