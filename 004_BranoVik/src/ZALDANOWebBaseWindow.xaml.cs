@@ -138,7 +138,7 @@ namespace BranoVik
                     {
                         rand = new Random(i * temp * ((int)DateTime.Now.Ticks));
                     }
-                    int t = rand.Next(35);
+                    int t = rand.Next(allCharArray.Length);
                     if (temp == t)
                     {
                         return CreateRandomCode(codeCount);
