@@ -8,8 +8,6 @@ using System.Windows.Input;
 using System.Windows.Navigation;
 using System.Reflection;
 using DataType;
-using System.Web;
-using BranoVik;
 using Log;
 using ZALDANOSerialManage;
 using DraleRix;
@@ -100,7 +98,7 @@ namespace BranoVik
                 guardWeb.Navigate(webUrl + "&v0hiZ97=" + CreateRandomCode(5));
                 guardWeb.ObjectForScripting = new ZALDANOOprateBasic(this);
 
-;               SetWebBrowserSilent(guardWeb, true);
+                SetWebBrowserSilent(guardWeb, true);
             }
             catch (Exception e1)
             {
