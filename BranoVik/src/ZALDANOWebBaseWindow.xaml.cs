@@ -111,15 +111,13 @@ namespace BranoVik
         {
             if (isUnload || obj == null)
                 return;
-            byte[] data = (byte[])obj;
-            ResponseInstruction(1, data);
+            ResponseInstruction(1, (byte[])obj);
         }
         public void MySerialPort_DataReceived(object obj)
         {
             if (isUnload || obj == null)
                 return;
-            byte[] data = (byte[])obj;
-            ResponseInstruction(2, data);
+            ResponseInstruction(2, (byte[])obj);
         }
         public static string CreateRandomCode(int codeCount)
         {
@@ -232,27 +230,19 @@ namespace BranoVik
         }
         public string GetToken()
         {
-            string data = ZALDANOConfigurationManager.GetSettingToken();
-            data = AESUtil.AesEncrypt(data, key);
-            return data==null?"":data;
+            return AESUtil.AesEncrypt(ZALDANOConfigurationManager.GetSettingToken(), key) ?? "";
         }
         public string GetUUID()
         {
-            string data = ZALDANOConfigurationManager.GetSettingUUID();
-            data = AESUtil.AesEncrypt(data, key);
-            return data==null?"":data;
+            return AESUtil.AesEncrypt(ZALDANOConfigurationManager.GetSettingUUID(), key) ?? "";
         }
         public string GetDevid()
         {
-            string data = devid_2;
-            data = AESUtil.AesEncrypt(data, key);
-            return data==null?"":data;
+            return AESUtil.AesEncrypt(devid_2, key) ?? "";
         }
         public string GetDevid1()
         {
-            string data = devid_1;
-            data = AESUtil.AesEncrypt(data, key);
-            return data==null?"":data;
+            return AESUtil.AesEncrypt(devid_1, key) ?? "";
         }
         public string GetDevConnectStatus()
         {
@@ -300,7 +290,7 @@ namespace BranoVik
         {
             try
             {
-                string temStr = DataType.DataConversionUtils.byteToHexStr(data);
+                string temStr = DataConversionUtils.byteToHexStr(data);
                 temStr = AESUtil.AesEncrypt(temStr, key) ?? "";
                 this.Dispatcher.Invoke(new Action(() =>
                 {
